@@ -1,0 +1,8 @@
+// Stand-in of TextMesh Pro's text component.
+namespace TMPro
+{
+    public class TextMeshProUGUI : UnityEngine.MonoBehaviour
+    {
+        public string text;
+    }
+}
