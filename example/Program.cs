@@ -162,7 +162,7 @@ public static class Example
         return ring.LaunchCount > launches;
     }
 
-    static string Colour(string name) => GameObject.Find(name).GetComponent<Renderer>().sharedMaterial.name;
+    public static string Colour(string name) => GameObject.Find(name).GetComponent<Renderer>().sharedMaterial.name;
 
     static void Main(string[] args)
     {

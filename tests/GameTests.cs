@@ -20,7 +20,6 @@ public class GameTests
 
     static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
     static string Scene => SceneManager.GetActiveScene().name;
-    static string Colour(string name) => Find<Renderer>(name).sharedMaterial.name;
     static Vector3 At(float x, float z) => new Vector3(x, 0, z);
 
     [Fact]
@@ -145,9 +144,9 @@ public class GameTests
         {
             ring.position = GameObject.Find(place).transform.position;
             Example.Frames(1);
-            Assert.Equal(ringColour, Colour("Ring"));
+            Assert.Equal(ringColour, Example.Colour("Ring"));
             if (piece != "")
-                Assert.Equal(pieceColour, Colour(piece));
+                Assert.Equal(pieceColour, Example.Colour(piece));
         }
     }
 
@@ -162,7 +161,7 @@ public class GameTests
         Example.Drag(-1, -5);
         Assert.True(result.GetBool("IsWinning"));
         Assert.True(Find<CanvasGroup>("Result").interactable);
-        Assert.Equal(new[] { "White", "White", "White" }, new[] { Colour("Piece1"), Colour("Piece2"), Colour("Piece3") });
+        Assert.Equal(new[] { "White", "White", "White" }, new[] { Example.Colour("Piece1"), Example.Colour("Piece2"), Example.Colour("Piece3") });
     }
 
     [Fact]
