@@ -82,7 +82,7 @@ public static class Example
         behaviour.ClampMax = 3;
         behaviour.MinResetSpeed = 0.5f;
 
-        List<GameObject> pieces = new List<GameObject> { Piece("Piece1", 0, white, black), Piece("Piece2", -2, black, white), Piece("Piece3", 2, black, white) };
+        List<GameObject> pieces = new List<GameObject> { Piece("Piece1", 0, white, black, white), Piece("Piece2", -2, black, black, white), Piece("Piece3", 2, black, black, white) };
         Sphere("BlackZone", -1.5f, 1, "BlackZone", null).GetComponent<SphereCollider>().isTrigger = true;
         Sphere("WhiteZone", 1.5f, 1, "WhiteZone", null).GetComponent<SphereCollider>().isTrigger = true;
 
@@ -120,12 +120,12 @@ public static class Example
         return sphere;
     }
 
-    static GameObject Piece(string name, float x, Material material, Material other)
+    static GameObject Piece(string name, float x, Material material, Material black, Material white)
     {
         GameObject piece = Sphere(name, x, 4, "Pawn", material);
         PawnBehaviour pawn = piece.AddComponent<PawnBehaviour>();
-        pawn.BlackMT = material.name == "Black" ? material : other;
-        pawn.WhiteMT = material.name == "White" ? material : other;
+        pawn.BlackMT = black;
+        pawn.WhiteMT = white;
         return piece;
     }
 
@@ -171,12 +171,12 @@ public static class Example
         while (scene != "LevelScreen")
             Frames(1);
         Frames(1);
-        Console.WriteLine("Shown: " + string.Join(", ", Screens.Where(s => GameObject.Find(s).activeSelf)));
+        Console.WriteLine("Shown: " + Shown());
         foreach (string click in new[] { "Menu", "Settings", "Credits", "Menu", "Level" })
         {
             Process process = GameObject.Find(click).GetComponent<Process>();
             process.GetType().GetMethod("OnClickGo" + click).Invoke(process, null);
-            Console.WriteLine("OnClickGo" + click + " -> shown: " + string.Join(", ", Screens.Where(s => GameObject.Find(s).activeSelf)));
+            Console.WriteLine("OnClickGo" + click + " -> shown: " + Shown());
         }
         for (int step = 1; step <= 4; step++)
         {
@@ -199,6 +199,8 @@ public static class Example
         GameObject.Find("Result").GetComponent<GameManager>().GoLevelMenu();
         Frames(1);
     }
+
+    static string Shown() => string.Join(", ", Screens.Where(s => GameObject.Find(s).activeSelf));
 
     static string Title(Transform title, string name) => name == "TitleMove" ? "position " + title.localPosition : name == "TitleScale" ? "scale " + title.localScale : "rotation " + title.localRotation;
 }
