@@ -33,19 +33,18 @@ public class ResultScreen : MonoBehaviour
     
     void Update()
     {
-        // Defeat waits for isReset, so the last launch settles before the loss shows.
-        if(gameManager.LaunchActualAmount <= 0 && RingBehaviourClass.isReset == true)
+        // Defeat waits for isReset, so the last launch settles before the loss shows, and never
+        // follows a win.
+        if(gameManager.LaunchActualAmount <= 0 && RingBehaviourClass.isReset == true && UIanimator.GetBool("IsWinning") == false)
         {
             UIanimator.SetBool("IsDefeat", true);
         }
 
         
-        // With zero or one piece the level counts as uniform and the win branch below is skipped
-        // by the return.
+        // With zero or one piece the level counts as uniform.
         if(PlayablesList.Count <= 1)
         {
             SimilarMaterials = true;
-            return;
         }
 
         else

@@ -162,6 +162,21 @@ public class GameTests
         Assert.True(result.GetBool("IsWinning"));
         Assert.True(Find<CanvasGroup>("Result").interactable);
         Assert.Equal(new[] { "White", "White", "White" }, new[] { Example.Colour("Piece1"), Example.Colour("Piece2"), Example.Colour("Piece3") });
+
+        // Won with the last launch: no defeat.
+        Load("Level1");
+        result = Find<Animator>("Result");
+        foreach ((float x, float z) in new[] { (1.9f, -5.9f), (1f, -5f), (-1f, -5f) })
+            Example.Drag(x, z);
+        Assert.Equal("0", Find<TextMeshProUGUI>("Score").text);
+        Assert.True(result.GetBool("IsWinning"));
+        Assert.False(result.GetBool("IsDefeat"));
+
+        // A single piece is one colour.
+        Load("Level1");
+        Find<ResultScreen>("Result").PlayablesList.RemoveRange(1, 2);
+        Example.Frames(1);
+        Assert.True(Find<Animator>("Result").GetBool("IsWinning"));
     }
 
     [Fact]
