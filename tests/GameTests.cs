@@ -166,8 +166,9 @@ public class GameTests
         // Won with the last launch: no defeat.
         Load("Level1");
         result = Find<Animator>("Result");
-        foreach ((float x, float z) in new[] { (1.9f, -5.9f), (1f, -5f), (-1f, -5f) })
-            Example.Drag(x, z);
+        Example.Drag(1.9f, -5.9f);
+        Example.Drag(1, -5);
+        Example.Drag(-1, -5);
         Assert.Equal("0", Find<TextMeshProUGUI>("Score").text);
         Assert.True(result.GetBool("IsWinning"));
         Assert.False(result.GetBool("IsDefeat"));
